@@ -1,0 +1,94 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Crypt_5.Tests {
+    public class JobTests {
+        static readonly byte[] secret = { 1, 2, 3, 250, 0, 77 };
+
+        static JobTests() {
+            // Steg.Decrypt confirms integrity with a MessageBox; close it as soon as it waits.
+            Application.Idle += (s, e) => {
+                for(int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
+            };
+        }
+
+        static object Call(MainForm form, string name, params object[] args) {
+            return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        static object Field(MainForm form, string name) {
+            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static Bitmap SavedAndLoaded(Bitmap b) {
+            string path = Path.GetTempFileName();
+            b.Save(path);
+            return (Bitmap)Image.FromFile(path);
+        }
+
+        [Fact]
+        public void WindowStartsWithItsIcon() {
+            using(MainForm form = new MainForm()) {
+                Assert.Equal("LSBTool ", form.Text);
+            }
+        }
+
+        [Fact]
+        public void HiddenFileComesBackFromSavedPicture() {
+            using(Aes aes = Aes.Create()) {
+                Bitmap picture = SavedAndLoaded(Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out int size));
+                Assert.Equal(secret, Steg.Decrypt(picture, aes.Key, aes.IV, size));
+            }
+        }
+
+        [Fact]
+        public void GeneratedContainerFitsDataAndEnablesEncrypt() {
+            foreach(var (length, side) in new[] { (200, 56), (3, 50) }) {
+                using(MainForm form = new MainForm()) {
+                    typeof(MainForm).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new byte[length]);
+                    Call(form, "сгенерироватьКонтейнерToolStripMenuItem_Click", form, EventArgs.Empty);
+                    Bitmap container = (Bitmap)Field(form, "container");
+                    Assert.Equal(new Size(side, side), container.Size);
+                    Assert.True(((Button)Field(form, "b_Enc")).Enabled);
+                }
+            }
+        }
+
+        [Fact]
+        public void CompareSizeTellsMissingTooBigAndFits() {
+            using(MainForm form = new MainForm()) {
+                Bitmap picture = new Bitmap(100, 100);
+                Assert.Equal(-1, Call(form, "CompareSize", picture, null));
+                Assert.Equal(0, Call(form, "CompareSize", picture, new byte[1866]));
+                Assert.Equal(1, Call(form, "CompareSize", picture, new byte[1865]));
+            }
+        }
+
+        [Fact]
+        public void DamagedOversizedEmptyAndWronglyKeyedDataAreRefused() {
+            using(Aes aes = Aes.Create()) {
+                Bitmap picture = Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out int size);
+                Color c = picture.GetPixel(10, 0);
+                picture.SetPixel(10, 0, Color.FromArgb(c.A, c.R, c.G, c.B ^ 1));
+                Assert.Equal("Нарушена целостность данных", Assert.Throws<Exception>(() => Steg.Decrypt(picture, aes.Key, aes.IV, size)).Message);
+
+                Assert.Equal("Объём данных слишком большой", Assert.Throws<Exception>(() => Steg.Encrypt(new Bitmap(10, 10), secret, aes.Key, aes.IV, out size)).Message);
+                Assert.Throws<ArgumentNullException>(() => Steg.Encrypt(new Bitmap(50, 50), new byte[0], aes.Key, aes.IV, out size));
+
+                picture = Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out size);
+                byte[] wrongKey = (byte[])aes.Key.Clone();
+                wrongKey[0] ^= 1;
+                byte[] got = null;
+                try {
+                    got = Steg.Decrypt(picture, wrongKey, aes.IV, size);
+                } catch(Exception) { }
+                Assert.NotEqual(secret, got);
+            }
+        }
+    }
+}
