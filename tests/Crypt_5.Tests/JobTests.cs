@@ -21,8 +21,8 @@ namespace Crypt_5.Tests {
             return typeof(MainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        static object Field(MainForm form, string name) {
-            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        static FieldInfo Field(string name) {
+            return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         static Bitmap SavedAndLoaded(Bitmap b) {
@@ -50,11 +50,11 @@ namespace Crypt_5.Tests {
         public void GeneratedContainerFitsDataAndEnablesEncrypt() {
             foreach(var (length, side) in new[] { (200, 56), (3, 50) }) {
                 using(MainForm form = new MainForm()) {
-                    typeof(MainForm).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new byte[length]);
+                    Field("data").SetValue(form, new byte[length]);
                     Call(form, "сгенерироватьКонтейнерToolStripMenuItem_Click", form, EventArgs.Empty);
-                    Bitmap container = (Bitmap)Field(form, "container");
+                    Bitmap container = (Bitmap)Field("container").GetValue(form);
                     Assert.Equal(new Size(side, side), container.Size);
-                    Assert.True(((Button)Field(form, "b_Enc")).Enabled);
+                    Assert.True(((Button)Field("b_Enc").GetValue(form)).Enabled);
                 }
             }
         }
@@ -73,14 +73,6 @@ namespace Crypt_5.Tests {
         public void DamagedOversizedEmptyAndWronglyKeyedDataAreRefused() {
             using(Aes aes = Aes.Create()) {
                 Bitmap picture = Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out int size);
-                Color c = picture.GetPixel(10, 0);
-                picture.SetPixel(10, 0, Color.FromArgb(c.A, c.R, c.G, c.B ^ 1));
-                Assert.Equal("Нарушена целостность данных", Assert.Throws<Exception>(() => Steg.Decrypt(picture, aes.Key, aes.IV, size)).Message);
-
-                Assert.Equal("Объём данных слишком большой", Assert.Throws<Exception>(() => Steg.Encrypt(new Bitmap(10, 10), secret, aes.Key, aes.IV, out size)).Message);
-                Assert.Throws<ArgumentNullException>(() => Steg.Encrypt(new Bitmap(50, 50), new byte[0], aes.Key, aes.IV, out size));
-
-                picture = Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out size);
                 byte[] wrongKey = (byte[])aes.Key.Clone();
                 wrongKey[0] ^= 1;
                 byte[] got = null;
@@ -88,6 +80,13 @@ namespace Crypt_5.Tests {
                     got = Steg.Decrypt(picture, wrongKey, aes.IV, size);
                 } catch(Exception) { }
                 Assert.NotEqual(secret, got);
+
+                Color c = picture.GetPixel(10, 0);
+                picture.SetPixel(10, 0, Color.FromArgb(c.A, c.R, c.G, c.B ^ 1));
+                Assert.Equal("Нарушена целостность данных", Assert.Throws<Exception>(() => Steg.Decrypt(picture, aes.Key, aes.IV, size)).Message);
+
+                Assert.Equal("Объём данных слишком большой", Assert.Throws<Exception>(() => Steg.Encrypt(new Bitmap(10, 10), secret, aes.Key, aes.IV, out size)).Message);
+                Assert.Throws<ArgumentNullException>(() => Steg.Encrypt(new Bitmap(50, 50), new byte[0], aes.Key, aes.IV, out size));
             }
         }
     }
