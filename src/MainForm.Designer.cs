@@ -57,7 +57,7 @@ namespace Crypt_5 {
             // cont_fs
             // 
             this.cont_fs.FileName = "Image";
-            this.cont_fs.Filter = "Bitmap|*.bmp|JPG Image|*.jpg|PNG Image|*.png";
+            this.cont_fs.Filter = "Bitmap|*.bmp|PNG Image|*.png";
             this.cont_fs.Title = "Сохранение заполенного контейнера";
             // 
             // key_fo
@@ -130,7 +130,7 @@ namespace Crypt_5 {
             // 
             // deccont_fo
             // 
-            this.deccont_fo.Filter = "Bitmap|*.bmp";
+            this.deccont_fo.Filter = "Image|*.bmp;*.png";
             this.deccont_fo.Title = "Выбор заполненного контейнера";
             // 
             // label_contSize

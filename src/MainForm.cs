@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
@@ -36,7 +37,7 @@ namespace Crypt_5 {
                                         new XElement("ext", ext),
                                         new XElement("size", size)));
                     if(cont_fs.ShowDialog() == DialogResult.OK) {
-                        b.Save(cont_fs.FileName);
+                        b.Save(cont_fs.FileName, Path.GetExtension(cont_fs.FileName).ToLower() == ".png" ? ImageFormat.Png : ImageFormat.Bmp);
                         // The key file is named after the image plus ".key" and holds the key, IV,
                         // extension and stored byte count that Decrypt needs.
                         key.Save(cont_fs.FileName + ".key");
@@ -50,21 +51,22 @@ namespace Crypt_5 {
         private void b_Dec_Click(object sender, EventArgs e) {
             try {
                 if(deccont_fo.ShowDialog() == DialogResult.OK) {
-                    Bitmap cont = (Bitmap)Image.FromFile(deccont_fo.FileName);
-                    if(key_fo.ShowDialog() == DialogResult.OK) {
-                        XDocument key = XDocument.Load(key_fo.FileName);
+                    using(Bitmap cont = (Bitmap)Image.FromFile(deccont_fo.FileName)) {
+                        if(key_fo.ShowDialog() == DialogResult.OK) {
+                            XDocument key = XDocument.Load(key_fo.FileName);
 
-                        byte[] k = Convert.FromBase64String(key.Element("body").Element("key").Value);
-                        byte[] IV = Convert.FromBase64String(key.Element("body").Element("IV").Value);
-                        int size = int.Parse(key.Element("body").Element("size").Value);
-                        string ext = key.Element("body").Element("ext").Value;
+                            byte[] k = Convert.FromBase64String(key.Element("body").Element("key").Value);
+                            byte[] IV = Convert.FromBase64String(key.Element("body").Element("IV").Value);
+                            int size = int.Parse(key.Element("body").Element("size").Value);
+                            string ext = key.Element("body").Element("ext").Value;
 
-                        var b = Steg.Decrypt(cont, k, IV, size);
+                            var b = Steg.Decrypt(cont, k, IV, size);
 
-                        if(dec_fs.ShowDialog() == DialogResult.OK) {
-                            // The saved extension is appended to the user's chosen name, so the
-                            // name should be given without one.
-                            File.WriteAllBytes(dec_fs.FileName + ext, b);
+                            if(dec_fs.ShowDialog() == DialogResult.OK) {
+                                // The saved extension is appended to the user's chosen name, so the
+                                // name should be given without one.
+                                File.WriteAllBytes(dec_fs.FileName + ext, b);
+                            }
                         }
                     }
                 }
@@ -89,6 +91,7 @@ namespace Crypt_5 {
         private void выбратьКонтейнерToolStripMenuItem_Click(object sender, EventArgs e) {
             if(cont_fo.ShowDialog() == DialogResult.OK) {
                 container = (Bitmap)Image.FromFile(cont_fo.FileName);
+                pb_container.Image?.Dispose();
                 pb_container.Image = container;
                 switch(CompareSize(container, data)) {
                     case 1:
@@ -124,6 +127,8 @@ namespace Crypt_5 {
             }
 
             container = new Bitmap(newContainer);
+            newContainer.Dispose();
+            pb_container.Image?.Dispose();
             pb_container.Image = container;
             switch(CompareSize(container, data)) {
                 case 1:

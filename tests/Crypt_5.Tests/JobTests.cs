@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -11,9 +12,9 @@ namespace Crypt_5.Tests {
         static readonly byte[] secret = { 1, 2, 3, 250, 0, 77 };
 
         static JobTests() {
-            // Steg.Decrypt confirms integrity with a MessageBox; close it as soon as it waits.
+            // File dialogs and Steg.Decrypt's MessageBox: press the default button as soon as it waits.
             Application.Idle += (s, e) => {
-                for(int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].Close();
+                for(int i = Application.OpenForms.Count - 1; i >= 0; i--) Application.OpenForms[i].AcceptButton?.PerformClick();
             };
         }
 
@@ -43,6 +44,27 @@ namespace Crypt_5.Tests {
             using(Aes aes = Aes.Create()) {
                 Bitmap picture = SavedAndLoaded(Steg.Encrypt(new Bitmap(50, 50), secret, aes.Key, aes.IV, out int size));
                 Assert.Equal(secret, Steg.Decrypt(picture, aes.Key, aes.IV, size));
+            }
+            // Through the form's dialogs: the picture is saved in the format its name asks for,
+            // and the decryption dialog lists it.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            foreach(var (name, format) in new[] { ("pic.bmp", ImageFormat.Bmp), ("pic.png", ImageFormat.Png) }) {
+                using(MainForm form = new MainForm()) {
+                    string path = Path.Combine(dir, name);
+                    Field("data").SetValue(form, secret);
+                    Field("container").SetValue(form, new Bitmap(50, 50));
+                    ((TextBox)Field("tb_file").GetValue(form)).Text = "secret.bin";
+                    ((FileDialog)Field("cont_fs").GetValue(form)).FileName = path;
+                    Call(form, "b_Enc_Click", form, EventArgs.Empty);
+                    using(Image saved = Image.FromFile(path)) Assert.Equal(format, saved.RawFormat);
+
+                    Assert.Contains("*" + Path.GetExtension(name), ((FileDialog)Field("deccont_fo").GetValue(form)).Filter);
+                    ((FileDialog)Field("deccont_fo").GetValue(form)).FileName = path;
+                    ((FileDialog)Field("key_fo").GetValue(form)).FileName = path + ".key";
+                    ((FileDialog)Field("dec_fs").GetValue(form)).FileName = path + ".out";
+                    Call(form, "b_Dec_Click", form, EventArgs.Empty);
+                    Assert.Equal(secret, File.ReadAllBytes(path + ".out.bin"));
+                }
             }
         }
 
