@@ -18,20 +18,16 @@ namespace Crypt_5 {
         public static Bitmap Encrypt(Bitmap container, byte[] data, byte[] key, byte[] IV, out int size) {
             Bitmap bmp;
 
-            using(AesCryptoServiceProvider aes = new AesCryptoServiceProvider()) {
-                aes.Key = key;
-                aes.IV = IV;
-                data = Steg.EncAES(Convert.ToBase64String(data), key, IV);
-            }
+            data = Steg.EncAES(Convert.ToBase64String(data), key, IV);
 
             // The layout is the 32-byte SHA-256 of the ciphertext followed by the ciphertext.
             // Decrypt strips exactly 32 bytes, so both sides must keep this order.
-            data = new SHA256CryptoServiceProvider().ComputeHash(data).ToList().Concat(data.ToList()).ToArray();
+            data = new SHA256CryptoServiceProvider().ComputeHash(data).Concat(data).ToArray();
             bmp = new Bitmap(container);
             size = data.Length;
             // Checked after hashing, because the hash and the Base64 expansion both add to the
             // size.
-            if(size > bmp.Height * bmp.Width / 4) throw new Exception("Объём данных слишком большой"); ;
+            if(size > bmp.Height * bmp.Width / 4) throw new Exception("Объём данных слишком большой");
 
             for(int i = 0; i < size; i++) {
                 for(int j = 0; j < 8; j += 2) {
