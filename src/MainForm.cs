@@ -115,9 +115,9 @@ namespace Crypt_5 {
 
             // The side is 4*floor(sqrt(n)) with a minimum of 50. For n = 10000 the image is
             // 400x400, which holds 40000 bytes, well above the estimated size.
-            int A = (((int)Math.Sqrt(data.Length)) * 4 > 50) ? ((int)Math.Sqrt(data.Length)) * 4 : 50;
+            int side = (((int)Math.Sqrt(data.Length)) * 4 > 50) ? ((int)Math.Sqrt(data.Length)) * 4 : 50;
 
-            Bitmap newContainer = new Bitmap(A, A);
+            Bitmap newContainer = new Bitmap(side, side);
             Random r = new Random();
 
             for(int y = 0; y < newContainer.Height; y++) {

@@ -34,17 +34,17 @@ namespace Crypt_5 {
                     // Byte i uses pixels 4i to 4i+3 in row-major order: x = p % Width, y = p /
                     // Width. For example, byte 30 on a 50-pixel-wide image starts at pixel 120,
                     // which is (20, 2).
-                    int index = bmp.GetPixel(((i * 4) + (j >> 1)) % container.Width, ((i * 4) + (j >> 1)) / container.Width).B;
-                    index &= 0b_1111_1100;
+                    int blue = bmp.GetPixel(((i * 4) + (j >> 1)) % container.Width, ((i * 4) + (j >> 1)) / container.Width).B;
+                    blue &= 0b_1111_1100;
                     // j = 0 writes bits 7-6 to the first pixel and j = 6 writes bits 1-0 to the
                     // last, so the most significant bits come first, the same order Decrypt reads
                     // them in.
-                    index |= ((data[i]) >> (6 - j) & 0b_0000_0011);
+                    blue |= ((data[i]) >> (6 - j) & 0b_0000_0011);
                     // Red and green are kept and alpha is forced to 255.
                     bmp.SetPixel(((i * 4) + (j >> 1)) % bmp.Width, ((i * 4) + (j >> 1)) / bmp.Width,
                                 Color.FromArgb(255, bmp.GetPixel(((i * 4) + (j >> 1)) % bmp.Width, ((i * 4) + (j >> 1)) / bmp.Width).R,
                                 bmp.GetPixel(((i * 4) + (j >> 1)) % bmp.Width, ((i * 4) + (j >> 1)) / bmp.Width).G,
-                                index));
+                                blue));
                 }
             }
 
@@ -54,7 +54,7 @@ namespace Crypt_5 {
         /// size must be the value saved in the key file. Reading a different count shifts the hash
         /// and ciphertext boundaries, and the hash check then fails.
         /// </summary>
-        public static byte[] Decrypt(Bitmap data, byte[] key, byte[] IV, int size) {
+        public static byte[] Decrypt(Bitmap container, byte[] key, byte[] IV, int size) {
 
             List<byte> result = new List<byte>();
             List<byte> hash;
@@ -62,10 +62,10 @@ namespace Crypt_5 {
             for(int i = 0; i < size; i++) {
                 byte symb = 0;
                 for(int j = 0; j < 8; j += 2) {
-                    byte index = data.GetPixel(((i * 4) + (j >> 1)) % data.Width, ((i * 4) + (j >> 1)) / data.Width).B;
-                    index &= 0b_0000_0011;
-                    index <<= 6-j;
-                    symb |= index;
+                    byte bits = container.GetPixel(((i * 4) + (j >> 1)) % container.Width, ((i * 4) + (j >> 1)) / container.Width).B;
+                    bits &= 0b_0000_0011;
+                    bits <<= 6-j;
+                    symb |= bits;
                 }
                 result.Add(symb);
             }
