@@ -84,8 +84,7 @@ namespace Crypt_5 {
 
             // This undoes Encrypt in reverse order: AES decrypt, then Base64 decode back to the
             // original bytes.
-            result = Convert.FromBase64String(Steg.DecAES(result.ToArray(), key, IV)).ToList();
-            return result.ToArray();
+            return Convert.FromBase64String(Steg.DecAES(result.ToArray(), key, IV));
         }
         /// <summary>
         /// Encrypts text in CFB mode. DecAES must use the same mode, key and IV. Empty text is
