@@ -57,9 +57,12 @@ namespace Crypt_5.Tests {
                     ((FileDialog)Field("cont_fs").GetValue(form)).FileName = path;
                     Call(form, "b_Enc_Click", form, EventArgs.Empty);
                     using(Image saved = Image.FromFile(path)) Assert.Equal(format, saved.RawFormat);
+                    // Mono's file dialog can hang when it is closed while it makes thumbnails of the
+                    // pictures it lists, so the picture is read back under a name that isn't one.
+                    File.Move(path, path + ".saved");
 
                     Assert.Contains("*" + Path.GetExtension(name), ((FileDialog)Field("deccont_fo").GetValue(form)).Filter);
-                    ((FileDialog)Field("deccont_fo").GetValue(form)).FileName = path;
+                    ((FileDialog)Field("deccont_fo").GetValue(form)).FileName = path + ".saved";
                     ((FileDialog)Field("key_fo").GetValue(form)).FileName = path + ".key";
                     ((FileDialog)Field("dec_fs").GetValue(form)).FileName = path + ".out";
                     Call(form, "b_Dec_Click", form, EventArgs.Empty);
